@@ -1,0 +1,23 @@
+using UnityEngine;
+using ABI;
+using UnityEngine.Events;
+using Landfall.TABS.GameEntities;
+public class GhostProjPass : ProjectileSurfaceEffect
+{
+    public ParticleSystem part;
+
+    public UnityEvent events;
+
+    public override bool DoEffect(HitData hit, GameObject projectile)
+    {
+        if (!enabled)
+        {
+            return false;
+        }
+        MoveTransform component = projectile.GetComponent<MoveTransform>();
+        TeamHolder component2 = projectile.GetComponent<TeamHolder>();
+        projectile.GetComponent<ProjectileHit>().canHitOrgUnit = true;
+        projectile.GetComponent<RaycastTrail>().ignoredFrames = 1;
+        return true;
+    }
+}
