@@ -8,7 +8,7 @@ using System.Reflection.Emit;
 using System.Reflection;
 using Landfall.TABS.DevKit;
 using UnityEngine.Windows;
-using SLMAStandalone.UPool;
+using static SLMAStandalone.UPool;
 using UnityEngine.AI;
 
 namespace UMT

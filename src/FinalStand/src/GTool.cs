@@ -58,7 +58,7 @@ public class GTool
         if (unit != null)
         {
             var unitBP = Object.Instantiate(unit);
-            SLMAStandalone.ReflectionExtensions.GetField<UnitBlueprint>(SLMAStandalone.ReflectionExtensions.SetField<UnitBlueprint>(unitBP, "m_entity", new DatabaseEntity()), "m_entity").GenerateNewID();
+            ((DatabaseEntity)SLMAStandalone.ReflectionExtensions.GetField<UnitBlueprint>(SLMAStandalone.ReflectionExtensions.SetField<UnitBlueprint>(unitBP, "m_entity", new DatabaseEntity()), "m_entity")).GenerateNewID();
             database.AddUnitWithID(unitBP);
             unitBP.Entity.Name = name;
             unitBP.Entity.SpriteIcon = sprite;
@@ -76,7 +76,7 @@ public class GTool
         else
         {
             var unitV = Object.Instantiate(GLoader.GDic["blueprints"]["UNIT_TRIBAL_CLUB"] as UnitBlueprint);
-            SLMAStandalone.ReflectionExtensions.GetField<UnitBlueprint>(SLMAStandalone.ReflectionExtensions.SetField<UnitBlueprint>(unitV, "m_entity", new DatabaseEntity()), "m_entity").GenerateNewID();
+            ((DatabaseEntity)SLMAStandalone.ReflectionExtensions.GetField<UnitBlueprint>(SLMAStandalone.ReflectionExtensions.SetField<UnitBlueprint>(unitV, "m_entity", new DatabaseEntity()), "m_entity")).GenerateNewID();
             unitV.m_props = null;
             unitV.RightWeapon = null;
             unitV.MovementComponents = [new KeepRangedDistance() { distance = 8 }];

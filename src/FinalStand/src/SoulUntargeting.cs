@@ -1,0 +1,25 @@
+using UnityEngine;
+using Landfall.TABS;
+public class SoulUntargeting : MonoBehaviour
+{
+    private Unit unit;
+
+    private void Start()
+    {
+        unit = GetComponent<Unit>();
+        Untarget();
+    }
+
+    void Update()
+    {
+        Untarget();
+    }
+
+    private void Untarget()
+    {
+        if (!unit.data.Dead)
+        {
+            unit.targetingPriorityMultiplier = 0f;
+        }
+    }
+}
