@@ -64,6 +64,9 @@ namespace UMT
 			GTool.CreateUnit("Undead Magistrate2", null, hidd_soulless, CustomSprite.Image2Sprite("headless.png"));
 			GTool.CreateUnit("Possesive Skull", null, hidd_soulless, CustomSprite.Image2Sprite("headless.png"));
 
+			// Unsorted Stuff Faction Units
+			GTool.CreateUnit("Sonic", null, other, CustomSprite.Image2Sprite("devilicon.png"));
+
 			comment = "=====================================";
 			comment = "=====================================";
 			comment = "=============UNITBASES===============";
