@@ -60,7 +60,7 @@ namespace Landfall.TABS
 
             Asset(Projectiles, "P_Clam", ProjectileParts.Append(typeof(UnitSpawner)).ToArray());
             var lanternShot = Asset(Projectiles, "P_NecromancerLantern", ProjectileParts.Append(typeof(ProjectileHitAddEffectWithSize)).ToArray());
-            foreach (var projectile in Projectiles) projectile.GetComponent<TFBGames.Projectile>().PrefabId = Projectiles.IndexOf(projectile) + 1;
+            for (var i = 0; i < Projectiles.Count; i++) Projectiles[i].GetComponent<TFBGames.Projectile>().PrefabId = i + 1;
 
             var mace = Weapon("Mace_New", typeof(MeleeWeapon));
             Weapon("Scythe", typeof(MeleeWeapon));

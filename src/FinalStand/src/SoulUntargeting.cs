@@ -7,15 +7,9 @@ public class SoulUntargeting : MonoBehaviour
     private void Start()
     {
         unit = GetComponent<Unit>();
-        Untarget();
     }
 
     void Update()
-    {
-        Untarget();
-    }
-
-    private void Untarget()
     {
         if (!unit.data.Dead)
         {
