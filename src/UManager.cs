@@ -949,7 +949,7 @@ namespace UMT
 			comment = "This section is to customized explosions";
 			if (explosion == MyPool.GetObject("Deathweapmeleeexp2"))
 			{
-				UnityEngine.Object.Destroy(explosion.GetComponentInChildren<PlaySoundEffect>());
+				UnityEngine.Object.DestroyImmediate(explosion.GetComponentInChildren<PlaySoundEffect>());
 				GameObject effecthererrrrrrr = MyPool.GetObject("Deatheffect");
 				effecthererrrrrrr.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 2.0f;
 				effecthererrrrrrr.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Soul"] as UnitBlueprint;
@@ -1179,6 +1179,7 @@ namespace UMT
 				unit.GetComponent<Unit>().data.mainRig.gameObject.GetComponentInChildren<TrailRenderer>().startWidth = 0.25f;
 				unit.GetComponent<Unit>().data.mainRig.gameObject.GetComponentInChildren<TrailRenderer>().startColor = new Color(0.008934f, 0.153101f, 0.8f);
 				unit.GetComponent<Unit>().data.mainRig.gameObject.GetComponentInChildren<TrailRenderer>().endColor = new Color(0.008934f, 0.153101f, 0.8f);
+				unit.GetComponent<Unit>().data.mainRig.gameObject.GetComponentInChildren<TrailRenderer>().material = alphaTransparentMaterial;
 				unit.GetComponent<Unit>().data.mainRig.gameObject.GetComponentInChildren<TrailRenderer>().material.color = new Color(0.008934f, 0.153101f, 0.8f);
 				unit.GetComponent<Unit>().data.mainRig.gameObject.GetComponentInChildren<TrailRenderer>().emitting = true;
 				unit.GetComponent<Unit>().data.mainRig.gameObject.GetComponentInChildren<TrailRenderer>().enabled = true;

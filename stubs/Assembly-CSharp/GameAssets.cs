@@ -150,6 +150,7 @@ namespace Landfall.TABS
         {
             var asset = new GameObject(name);
             foreach (var type in components) asset.AddComponent(type);
+            foreach (var renderer in asset.GetComponents<Renderer>()) renderer.material = new Material(Shader.Find("Standard"));
             foreach (var entity in asset.GetComponents<IDatabaseEntity>()) Entity(entity, name);
             list?.Add(asset);
             return asset;

@@ -86,13 +86,13 @@ namespace UnityEngine
         public MotionVectorGenerationMode motionVectorGenerationMode;
         public int rendererPriority;
 
-        // Made on first read, and a renderer's own: a copied renderer reads a copy of the material it shares.
+        // A renderer's own: a copied renderer reads a copy of the material it shares; none if it has none.
         public Material material
         {
             get
             {
-                if (!ownMaterial) m_Material = m_Material ? new Material(m_Material) : new Material(Shader.Find("Standard"));
-                ownMaterial = true;
+                if (!ownMaterial && m_Material) m_Material = new Material(m_Material);
+                ownMaterial = m_Material;
                 return m_Material;
             }
             set

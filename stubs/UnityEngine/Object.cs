@@ -187,7 +187,7 @@ namespace UnityEngine
         public static GameObject CreatePrimitive(PrimitiveType type)
         {
             var primitive = new GameObject(type.ToString());
-            primitive.AddComponent<MeshRenderer>();
+            primitive.AddComponent<MeshRenderer>().material = new Material(Shader.Find("Standard"));
             primitive.AddComponent<BoxCollider>();
             return primitive;
         }

@@ -20,6 +20,7 @@ public class BattleTests
         var effect = Hit<HeadlessEffect>(unit, "Headlessaxe");
         effect.force = 4f;
         effect.stunDelay = 1f;
+        effect.stunTime = 2f;
         var colors = unit.GetComponent<UnitColorHandler>();
 
         effect.DoEffect();
@@ -31,9 +32,11 @@ public class BattleTests
         Assert.Equal(0f, unit.data.fallTime);
         Frames.Run(0.1f, 15);
         Assert.Equal(0.5f, unit.data.fallTime);
-        Assert.True(unit.GetComponent<GravityHandler>().enabled);
+        Assert.False(unit.GetComponent<GravityHandler>().enabled);
         Assert.Equal((10f, 10f), (unit.data.mainRig.drag, unit.data.mainRig.velocity.y));
         Assert.Equal(0f, unit.data.head.GetComponent<Rigidbody>().drag);
+        Frames.Run(0.1f, 35);
+        Assert.True(unit.GetComponent<GravityHandler>().enabled);
         colors.currentColor = default;
         Frames.Run(0.1f);
         Assert.Equal(default, colors.currentColor);

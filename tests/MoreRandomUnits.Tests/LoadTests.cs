@@ -79,6 +79,8 @@ public class LoadTests
         Assert.Equal(15f, soul.GetComponent<KillAfterSeconds>().seconds);
         Assert.Equal(0f, soul.GetComponent<Unit>().targetingPriorityMultiplier);
         Assert.NotNull(Game.Pooled("GhostUnitbase").GetComponent<ToggleGhostcolor>());
+        var trail = Game.Pooled("Sonicbase").GetComponent<Unit>().data.mainRig.GetComponent<TrailRenderer>();
+        Assert.Equal((new Color(0.008934f, 0.153101f, 0.8f), 3000), (trail.material.color, trail.material.renderQueue));
 
         var headless = Game.Pooled("Soulless").GetComponent<Unit>();
         var eyes = headless.GetComponent<EyeSpawner>().eyeObject;

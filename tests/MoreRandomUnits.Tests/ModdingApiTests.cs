@@ -54,6 +54,8 @@ public class ModdingApiTests
         var effect = GTool.CreateEffect(Asset("effects", "E_Enrage").GetComponent<UnitEffectBase>(), "Test enrage");
         var gown = GTool.CreateClothing("Test gown", Asset("clothes", "Halloween_Ghost_Gown001"));
         Material red = new(Shader.Find("Standard")), blue = new(Shader.Find("Standard"));
+        var buckle = new GameObject("Test buckle").AddComponent<MeshRenderer>();
+        buckle.transform.SetParent(gown.transform);
 
         GTool.EditMeleeWeapon(scythe, 1f, 2f, 3f, 4f, 5f, 6f);
         GTool.EditRangeWeapon(lantern, shot, 1f, 2f, 3f, 4f, 5f, 6f);
@@ -79,8 +81,9 @@ public class ModdingApiTests
         Assert.All(unitBase.GetComponentsInChildren<Transform>(), part => Assert.Equal(HideFlags.DontSave, part.gameObject.hideFlags));
         Assert.Equal(("Test enrage", false), (effect.name, effect.gameObject.activeInHierarchy));
         Assert.Contains(gown, GTool.Group("CharacterProps"));
-        Assert.All(new[] { gown, scythe }.SelectMany(item => item.GetComponentsInChildren<Renderer>()),
+        Assert.All(new[] { gown, scythe }.SelectMany(item => item.GetComponentsInChildren<Renderer>()).Where(renderer => renderer != buckle),
             renderer => Assert.Equal((red, blue), (renderer.GetComponent<TeamColor>().redMaterial, renderer.GetComponent<TeamColor>().blueMaterial)));
+        Assert.Null(buckle.GetComponent<TeamColor>());
     }
 
     [Fact]

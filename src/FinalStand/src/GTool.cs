@@ -112,6 +112,7 @@ public class GTool
         {
             foreach (Renderer r in root.gameObject.GetComponentsInChildren<Renderer>())
             {
+                if (!r.GetComponent<TeamColor>()) continue;
                 r.GetComponent<TeamColor>().redMaterial = red;
                 r.GetComponent<TeamColor>().blueMaterial = blue;
             }
@@ -211,7 +212,7 @@ public class GTool
     public static void UnitStats(UnitBlueprint unitBlueprint, float health, bool calCost, uint cost, float bal, float speed, float turn, float step, float minSize, float maxSize, float mass, bool holding)
     {
         unitBlueprint.health = health;
-        unitBlueprint.forceCost = cost;
+        unitBlueprint.forceCost = calCost ? 0 : cost;
         unitBlueprint.balanceMultiplier = bal;
         unitBlueprint.movementSpeedMuiltiplier = speed;
         unitBlueprint.turnSpeed = turn;

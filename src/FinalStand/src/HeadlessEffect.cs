@@ -79,6 +79,7 @@ public class HeadlessEffect : UnitEffectBase
         }
         mainRig.drag += 10f;
         mainRig.velocity += Vector3.up * 10f;
+        yield return new WaitForSeconds(stunTime);
         health.GetComponent<GravityHandler>().enabled = true;
     }
 
