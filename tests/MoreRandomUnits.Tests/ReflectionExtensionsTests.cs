@@ -24,7 +24,7 @@ public class ReflectionExtensionsTests
     }
 
     [Fact]
-    public void CopyFieldStopsAtAMissingName()
+    public void CopyFieldSkipsAMissingName()
     {
         var from = new Sample { label = "b" };
         from.SetField("secret", 2);
@@ -34,7 +34,7 @@ public class ReflectionExtensionsTests
         Assert.Equal("a", to.label);
         to.CopyField(new[] { "label", "missing", "secret" }, from);
         Assert.Equal("b", to.label);
-        Assert.Equal(1, to.GetField("secret"));
+        Assert.Equal(2, to.GetField("secret"));
     }
 
     [Fact]

@@ -4,8 +4,7 @@ using UnityEngine;
 using BepInEx;
 namespace UMT
 {
-    [BepInPlugin("org.bepinex.plugins.YourModName", "YourModName", "1.0.0")]
-    public class Main : BaseUnityPlugin
+    public class Main : MonoBehaviour
     {
         public LandfallUnitDatabase Database;
 

@@ -134,7 +134,7 @@ namespace SLMAStandalone
 	            else
 	            {
 					Debug.Log("[UModLoader] Couldn't CopyField : a field named '"+name+"' wasn't found");
-					return self;
+					continue;
 				}
 			}
             return self;
@@ -191,6 +191,9 @@ namespace SLMAStandalone
         public void RemoveObject(string name)
         {
             if (!dic.ContainsKey(name)) return;
+            LandfallUnitDatabase database = LandfallUnitDatabase.GetDatabase();
+            foreach (var list in new[] { "CombatMoves", "CharacterProps", "UnitBases", "Weapons", "Projectiles" })
+                (database.GetField(list) as List<GameObject>).Remove(dic[name]);
             UnityEngine.Object.Destroy(dic[name]);
             dic.Remove(name);
         }
@@ -207,6 +210,7 @@ namespace SLMAStandalone
             // The calling assembly will be your mod.
             LandfallUnitDatabase database = LandfallUnitDatabase.GetDatabase();
             if (!(bool) obj) return null;
+            if (dic.ContainsKey(name)) throw new ArgumentException("An object named '" + name + "' is already in the pool");
             var copy = obj;
             if ((bool) obj)
             {
