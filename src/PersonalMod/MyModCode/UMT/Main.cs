@@ -1,7 +1,6 @@
 using Landfall.TABS;
 using UMT;
 using UnityEngine;
-using BepInEx;
 namespace UMT
 {
     public class Main : MonoBehaviour
