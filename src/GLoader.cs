@@ -63,8 +63,7 @@ public class GLoader : MonoBehaviour
     public static object GetSDicByIndex(string masterkey, int index)
     {
         var obj = GLoader.dicts[masterkey].Values.ToList()[index];
-        bool flag = obj != null;
-        if (flag)
+        if (obj != null)
         {
             return obj;
         }

@@ -73,7 +73,7 @@ public class HeadlessEffect : UnitEffectBase
             {
                 rigs[i].drag += 10f;
                 rigs[i].velocity += Vector3.up * 20f;
-                rigs[0].transform.localScale = new Vector3(0, 0, 0);
+                rigs[0].transform.localScale = Vector3.zero;
             }
 
         }

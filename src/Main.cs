@@ -1,5 +1,4 @@
 using Landfall.TABS;
-using UMT;
 using UnityEngine;
 namespace UMT
 {
@@ -11,7 +10,7 @@ namespace UMT
         {
             Debug.Log("Loading" + UManager.mod_name);
             LandfallUnitDatabase unitDatabase = LandfallUnitDatabase.GetDatabase();
-            GLoader loader = GLoader.GetInstance();
+            GLoader.GetInstance();
             UManager.Init(unitDatabase);
             GameObject[] objs = Resources.FindObjectsOfTypeAll<GameObject>();
             for (int i = 0; i < objs.Length; i++)

@@ -1028,8 +1028,7 @@ namespace UMT
 				hereeyestoreplace.GetComponentsInChildren<MeshRenderer>()[0].enabled = false;
 				hereeyestoreplace.GetComponentsInChildren<MeshRenderer>()[1].enabled = false;
 				unit.GetComponentInChildren<EyeSpawner>().eyeObject = hereeyestoreplace;
-				Vector3 noheadplease = new Vector3(0f, 0f, 0f);
-				unit.GetComponent<Unit>().data.head.transform.localScale = noheadplease;
+				unit.GetComponent<Unit>().data.head.transform.localScale = Vector3.zero;
 
 				Material alphaTransparentMaterial = new(Shader.Find("Standard"));
 				alphaTransparentMaterial.SetColor("_Color", new Color(0.1f, 0.1f, 0.1f, 0.7f));
@@ -1280,16 +1279,15 @@ namespace UMT
 				eyetoreplace.GetComponentsInChildren<MeshRenderer>()[1].enabled = false;
 				eyetoreplace.GetComponentsInChildren<MeshRenderer>()[0].enabled = false;
 				unit.GetComponentInChildren<EyeSpawner>().eyeObject = eyetoreplace;
-				Vector3 noheadplease = new Vector3(0f, 0f, 0f);
-				unit.GetComponent<Unit>().data.head.transform.localScale = noheadplease;
-				unit.GetComponent<Unit>().data.mainRig.transform.localScale = noheadplease;
-				unit.GetComponent<Unit>().data.footRight.transform.localScale = noheadplease;
-				unit.GetComponent<Unit>().data.footLeft.transform.localScale = noheadplease;
-				unit.GetComponent<Unit>().data.hip.transform.localScale = noheadplease;
-				unit.GetComponent<Unit>().data.leftArm.transform.localScale = noheadplease;
-				unit.GetComponent<Unit>().data.legRight.transform.localScale = noheadplease;
-				unit.GetComponent<Unit>().data.rightArm.transform.localScale = noheadplease;
-				unit.GetComponent<Unit>().data.rightHand.transform.localScale = noheadplease;
+				unit.GetComponent<Unit>().data.head.transform.localScale = Vector3.zero;
+				unit.GetComponent<Unit>().data.mainRig.transform.localScale = Vector3.zero;
+				unit.GetComponent<Unit>().data.footRight.transform.localScale = Vector3.zero;
+				unit.GetComponent<Unit>().data.footLeft.transform.localScale = Vector3.zero;
+				unit.GetComponent<Unit>().data.hip.transform.localScale = Vector3.zero;
+				unit.GetComponent<Unit>().data.leftArm.transform.localScale = Vector3.zero;
+				unit.GetComponent<Unit>().data.legRight.transform.localScale = Vector3.zero;
+				unit.GetComponent<Unit>().data.rightArm.transform.localScale = Vector3.zero;
+				unit.GetComponent<Unit>().data.rightHand.transform.localScale = Vector3.zero;
 
 				foreach (Collider collider in unit.gameObject.GetComponentsInChildren<Collider>())
 				{
@@ -1311,16 +1309,15 @@ namespace UMT
 				eyesussy.GetComponentsInChildren<MeshRenderer>()[0].enabled = false;
 				unit.gameObject.AddComponent<KillAfterSeconds>().seconds = 10f;
 				unit.GetComponentInChildren<EyeSpawner>().eyeObject = eyesussy;
-				Vector3 noheadplease = new Vector3(0f, 0f, 0f);
-				unit.GetComponent<Unit>().data.head.transform.localScale = noheadplease;
-				unit.GetComponent<Unit>().data.mainRig.transform.localScale = noheadplease;
-				unit.GetComponent<Unit>().data.footRight.transform.localScale = noheadplease;
-				unit.GetComponent<Unit>().data.footLeft.transform.localScale = noheadplease;
-				unit.GetComponent<Unit>().data.hip.transform.localScale = noheadplease;
-				unit.GetComponent<Unit>().data.leftArm.transform.localScale = noheadplease;
-				unit.GetComponent<Unit>().data.legRight.transform.localScale = noheadplease;
-				unit.GetComponent<Unit>().data.rightArm.transform.localScale = noheadplease;
-				unit.GetComponent<Unit>().data.rightHand.transform.localScale = noheadplease;
+				unit.GetComponent<Unit>().data.head.transform.localScale = Vector3.zero;
+				unit.GetComponent<Unit>().data.mainRig.transform.localScale = Vector3.zero;
+				unit.GetComponent<Unit>().data.footRight.transform.localScale = Vector3.zero;
+				unit.GetComponent<Unit>().data.footLeft.transform.localScale = Vector3.zero;
+				unit.GetComponent<Unit>().data.hip.transform.localScale = Vector3.zero;
+				unit.GetComponent<Unit>().data.leftArm.transform.localScale = Vector3.zero;
+				unit.GetComponent<Unit>().data.legRight.transform.localScale = Vector3.zero;
+				unit.GetComponent<Unit>().data.rightArm.transform.localScale = Vector3.zero;
+				unit.GetComponent<Unit>().data.rightHand.transform.localScale = Vector3.zero;
 
 				foreach (Collider collider in unit.gameObject.GetComponentsInChildren<Collider>())
 				{

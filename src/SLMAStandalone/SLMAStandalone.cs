@@ -13,8 +13,7 @@ namespace SLMAStandalone
         public static object GetField<T>(this T self, string name) where T : class
         {
             var field = typeof(T).GetField(name, (BindingFlags) (-1));
-            bool num = field != null;
-            if (num)
+            if (field != null)
             {
                 return field.GetValue(self);
             }
@@ -24,8 +23,7 @@ namespace SLMAStandalone
         public static T SetField<T>(this T self, string name, object value) where T : class
         {
             var field = typeof(T).GetField(name, (BindingFlags) (-1));
-            bool num = field != null;
-            if (num)
+            if (field != null)
             {
                 field.SetValue(self, value);
             }
@@ -34,13 +32,11 @@ namespace SLMAStandalone
 
         public static Transform SetHideFlagsChildren(this Transform tf, HideFlags flags = (HideFlags.DontSave))
         {
-            bool flag = tf.gameObject != null;
-            if (flag)
+            if (tf.gameObject != null)
             {
                 tf.gameObject.SetHideFlags(flags);
             }
-            bool flag2 = tf.childCount > 0;
-            if (flag2)
+            if (tf.childCount > 0)
             {
                 for (var i = 0; i < tf.childCount; i++)
                 {
@@ -182,7 +178,7 @@ namespace SLMAStandalone
             }
         }
 
-        public GameObject Pooler => daddy ?? null;
+        public GameObject Pooler => daddy;
 
         private Dictionary<string, GameObject> dic = new Dictionary<string, GameObject>();
 
@@ -209,10 +205,10 @@ namespace SLMAStandalone
         {
             // The calling assembly will be your mod.
             LandfallUnitDatabase database = LandfallUnitDatabase.GetDatabase();
-            if (!(bool) obj) return null;
+            if (!obj) return null;
             if (dic.ContainsKey(name)) throw new ArgumentException("An object named '" + name + "' is already in the pool");
             var copy = obj;
-            if ((bool) obj)
+            if (obj)
             {
                 if (makeCopy)
                     copy = UnityEngine.Object.Instantiate<GameObject>(obj, daddy.transform);

@@ -37,7 +37,7 @@ namespace Landfall.TABS
         };
 
         private static readonly Type[] ProjectileParts =
-            { typeof(ProjectileEntity), typeof(TFBGames.Projectile), typeof(ProjectileHit), typeof(MoveTransform), typeof(RaycastTrail), typeof(TeamHolder) };
+            { typeof(ProjectileEntity), typeof(TFBGames.Projectile), typeof(ProjectileHit), typeof(RaycastTrail) };
 
         private static readonly Type[] WeaponParts =
             { typeof(WeaponItem), typeof(CollisionWeapon), typeof(Holdable), typeof(WeaponForceAnimation), typeof(DodgeMove), typeof(MeshRenderer), typeof(BoxCollider) };

@@ -278,10 +278,6 @@ public class RaycastTrail : MonoBehaviour
     public int ignoredFrames;
 }
 
-public class MoveTransform : MonoBehaviour { }
-
-public class TeamHolder : MonoBehaviour { }
-
 // Namespaces that the mod imports and uses nothing from: one type each.
 public class ScreenSpot { }
 
