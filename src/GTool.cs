@@ -12,6 +12,7 @@ using Landfall.TABS;
 using Landfall.TABS.Workshop;
 using Landfall.TABS.AI.Components;
 using Landfall.TABS.AI.Components.Modifiers;
+using SLMAStandalone;
 using Steamworks;
 using static ScreenSpot;
 using ABI;
@@ -47,7 +48,7 @@ public class GTool
         faction.Units = units ?? [];
         if (icon)
             faction.Entity.SpriteIcon = icon;
-        (SLMAStandalone.ReflectionExtensions.GetField<LandfallUnitDatabase>(LandfallUnitDatabase.GetDatabase(), "Factions") as List<Faction>).Add(faction);
+        (LandfallUnitDatabase.GetDatabase().GetField("Factions") as List<Faction>).Add(faction);
         LandfallUnitDatabase.GetDatabase().AddFactionWithID(faction);
         NamedObjects.Add(name, faction);
         return faction;
@@ -58,7 +59,7 @@ public class GTool
         if (unit != null)
         {
             var unitBP = Object.Instantiate(unit);
-            ((DatabaseEntity)SLMAStandalone.ReflectionExtensions.GetField<UnitBlueprint>(SLMAStandalone.ReflectionExtensions.SetField<UnitBlueprint>(unitBP, "m_entity", new DatabaseEntity()), "m_entity")).GenerateNewID();
+            ((DatabaseEntity)unitBP.SetField("m_entity", new DatabaseEntity()).GetField("m_entity")).GenerateNewID();
             database.AddUnitWithID(unitBP);
             unitBP.Entity.Name = name;
             unitBP.Entity.SpriteIcon = sprite;
@@ -76,7 +77,7 @@ public class GTool
         else
         {
             var unitV = Object.Instantiate(GLoader.GDic["blueprints"]["UNIT_TRIBAL_CLUB"] as UnitBlueprint);
-            ((DatabaseEntity)SLMAStandalone.ReflectionExtensions.GetField<UnitBlueprint>(SLMAStandalone.ReflectionExtensions.SetField<UnitBlueprint>(unitV, "m_entity", new DatabaseEntity()), "m_entity")).GenerateNewID();
+            ((DatabaseEntity)unitV.SetField("m_entity", new DatabaseEntity()).GetField("m_entity")).GenerateNewID();
             unitV.m_props = null;
             unitV.RightWeapon = null;
             unitV.MovementComponents = [new KeepRangedDistance() { distance = 8 }];
@@ -99,7 +100,7 @@ public class GTool
 
     public static List<GameObject> Group(string key)
     {
-        return SLMAStandalone.ReflectionExtensions.GetField<LandfallUnitDatabase>(LandfallUnitDatabase.GetDatabase(), key) as List<GameObject>;
+        return LandfallUnitDatabase.GetDatabase().GetField(key) as List<GameObject>;
     }
 
     public static void UnitCost(UnitBlueprint unit, int cost)
@@ -224,11 +225,11 @@ public class GTool
     }
     public static List<T> SuperGroup<T>(string key)
     {
-        return SLMAStandalone.ReflectionExtensions.GetField<LandfallUnitDatabase>(LandfallUnitDatabase.GetDatabase(), key) as List<T>;
+        return LandfallUnitDatabase.GetDatabase().GetField(key) as List<T>;
     }
     public static TABSCampaignAsset CreateCampaign(string name, int campaignToClone)
     {
-        var campaigns = SLMAStandalone.ReflectionExtensions.GetField<LandfallUnitDatabase>(LandfallUnitDatabase.GetDatabase(), "Campaigns") as List<TABSCampaignAsset>;
+        var campaigns = LandfallUnitDatabase.GetDatabase().GetField("Campaigns") as List<TABSCampaignAsset>;
         var c = Object.Instantiate(campaigns[campaignToClone]);
         c.Entity.GUID = DatabaseID.NewID();
         campaigns.Add(c);
@@ -238,7 +239,7 @@ public class GTool
     }
     public static TABSCampaignLevelAsset CreateCampaignLevel(string name, int campaignLevelToClone)
     {
-        var campaignLevels = SLMAStandalone.ReflectionExtensions.GetField<LandfallUnitDatabase>(LandfallUnitDatabase.GetDatabase(), "CampaignLevels") as List<TABSCampaignLevelAsset>;
+        var campaignLevels = LandfallUnitDatabase.GetDatabase().GetField("CampaignLevels") as List<TABSCampaignLevelAsset>;
         var c = Object.Instantiate(campaignLevels[campaignLevelToClone]);
         c.Entity.GUID = DatabaseID.NewID();
         campaignLevels.Add(c);
@@ -260,10 +261,10 @@ public class GTool
         NamedObjects.Add(name, clothing);
         return clothing;
     }
-    public static MapAsset CreateMap(string name, int campaignToClone)
+    public static MapAsset CreateMap(string name, int mapToClone)
     {
-        var maps = SLMAStandalone.ReflectionExtensions.GetField<LandfallUnitDatabase>(LandfallUnitDatabase.GetDatabase(), "Maps") as List<MapAsset>;
-        var c = Object.Instantiate(maps[campaignToClone]);
+        var maps = LandfallUnitDatabase.GetDatabase().GetField("Maps") as List<MapAsset>;
+        var c = Object.Instantiate(maps[mapToClone]);
         c.Entity.GUID = DatabaseID.NewID();
         maps.Add(c);
         c.Entity.Name = name;
@@ -272,6 +273,6 @@ public class GTool
     }
     public static void UnitRiders(UnitBlueprint unit, UnitBlueprint[] units)
     {
-        SLMAStandalone.ReflectionExtensions.SetField<UnitBlueprint>(unit, "Riders", units);
+        unit.SetField("Riders", units);
     }
 }
