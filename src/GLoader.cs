@@ -92,17 +92,17 @@ public class GLoader : MonoBehaviour
             }
             weapdic.Add(key, weapon);
         }
-        var unitkingdic = new Dictionary<string, object>();
-        foreach (var uniki in (List<GameObject>)typeof(LandfallUnitDatabase).GetField("CharacterProps", (BindingFlags.Instance | BindingFlags.NonPublic)).GetValue(db))
+        var clothdic = new Dictionary<string, object>();
+        foreach (var cloth in (List<GameObject>)typeof(LandfallUnitDatabase).GetField("CharacterProps", (BindingFlags.Instance | BindingFlags.NonPublic)).GetValue(db))
         {
-            var key = uniki.name;
+            var key = cloth.name;
             key = key.Contains("CP_") ? key.Replace("CP_", "") : key.Contains("_1 Weapons_VB") ? key.Replace("_1 Weapons_VB", "") : key;
             key = key.Contains("_0 UnitBases_VB") ? key.Replace("_0 UnitBases_VB", "") : key;
-            while (unitkingdic.ContainsKey(key))
+            while (clothdic.ContainsKey(key))
             {
                 key += "-";
             }
-            unitkingdic.Add(key, uniki);
+            clothdic.Add(key, cloth);
         }
         var movdic = new Dictionary<string, object>();
         foreach (var mov in (List<GameObject>)typeof(LandfallUnitDatabase).GetField("CombatMoves", (BindingFlags.Instance | BindingFlags.NonPublic)).GetValue(db))
@@ -142,11 +142,11 @@ public class GLoader : MonoBehaviour
                     var key = obj.name;
                     key = key.Contains("CP_") ? key.Replace("CP_", "") : key.Contains("_1 Weapons_VB") ? key.Replace("_1 Weapons_VB", "") : key;
                     key = key.Contains("_0 UnitBases_VB") ? key.Replace("_0 UnitBases_VB", "") : key;
-                    while (unitkingdic.ContainsKey(key))
+                    while (clothdic.ContainsKey(key))
                     {
                         key += "-";
                     }
-                    unitkingdic.Add(key, obj);
+                    clothdic.Add(key, obj);
                 }
             }
             else if (item is Landfall.TABS.UnitEditor.SpecialAbility)
@@ -166,7 +166,7 @@ public class GLoader : MonoBehaviour
             }
         }
         GLoader.dicts.Add("weapons", weapdic);
-        GLoader.dicts.Add("clothes", unitkingdic);
+        GLoader.dicts.Add("clothes", clothdic);
         GLoader.dicts.Add("moves", movdic);
         var projdic = new Dictionary<string, object>();
         foreach (var proj in (List<GameObject>)typeof(LandfallUnitDatabase).GetField("Projectiles", (BindingFlags.Instance | BindingFlags.NonPublic)).GetValue(db))
@@ -336,17 +336,17 @@ public class GLoader : MonoBehaviour
         }
         GLoader.dicts.Add("campaigns", campdic);
 
-        var cambldic = new Dictionary<string, object>();
+        var campleveldic = new Dictionary<string, object>();
         foreach (var camp in Resources.FindObjectsOfTypeAll<Landfall.TABS.Workshop.TABSCampaignLevelAsset>())
         {
             var key = camp.Entity.Name;
-            while (cambldic.ContainsKey(key))
+            while (campleveldic.ContainsKey(key))
             {
                 key += "-";
             }
-            cambldic.Add(key, camp);
+            campleveldic.Add(key, camp);
         }
-        GLoader.dicts.Add("campaignlevels", cambldic);
+        GLoader.dicts.Add("campaignlevels", campleveldic);
 
         var mapdic = new Dictionary<string, object>();
         foreach (var map in Resources.FindObjectsOfTypeAll<Landfall.TABS.MapAsset>())

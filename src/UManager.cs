@@ -101,14 +101,14 @@ namespace UMT
 			comment = "=====================================";
 			comment = "=====================================";
 
-			GameObject headlesseffecthere = MyPool.AddObject("Headless effect", GameObject.CreatePrimitive(PrimitiveType.Cube), false);
-			headlesseffecthere.AddComponent<HeadlessEffect>().stunTime = 0.05f;
-			headlesseffecthere.GetComponentInChildren<HeadlessEffect>().damage = 10;
-			headlesseffecthere.transform.localScale *= 0;
+			GameObject headlessEffect = MyPool.AddObject("Headless effect", GameObject.CreatePrimitive(PrimitiveType.Cube), false);
+			headlessEffect.AddComponent<HeadlessEffect>().stunTime = 0.05f;
+			headlessEffect.GetComponentInChildren<HeadlessEffect>().damage = 10;
+			headlessEffect.transform.localScale *= 0;
 
-			GameObject bleedingheadlesshere = MyPool.AddObject("bleedingheadless", GLoader.GDic["effects"]["E_Blowdart"] as GameObject);
-			UnityEngine.Object.Destroy(bleedingheadlesshere.GetComponentInChildren<DodgeMove>());
-			bleedingheadlesshere.GetComponentInChildren<DamageOverTimeEffect>().color = (GLoader.GDic["effects"]["E_Enrage"] as GameObject).GetComponentInChildren<DamageOverTimeEffect>().color;
+			GameObject bleedingHeadless = MyPool.AddObject("bleedingheadless", GLoader.GDic["effects"]["E_Blowdart"] as GameObject);
+			UnityEngine.Object.Destroy(bleedingHeadless.GetComponentInChildren<DodgeMove>());
+			bleedingHeadless.GetComponentInChildren<DamageOverTimeEffect>().color = (GLoader.GDic["effects"]["E_Enrage"] as GameObject).GetComponentInChildren<DamageOverTimeEffect>().color;
 
 			comment = "=====================================";
 			comment = "=====================================";
@@ -116,20 +116,20 @@ namespace UMT
 			MyPool.AddObject("Trail", GLoader.GDic["weapons"]["WarGlaivecurved"] as GameObject);
 			MyPool.AddObject("SkullHover", GLoader.GDic["moves"]["Small_Hover"] as GameObject);
 
-			GameObject vampherehere = MyPool.AddObject("PossesiveControl", GLoader.GDic["effects"]["8_E_Cupid"] as GameObject);
-			UnityEngine.Object.Destroy(vampherehere.GetComponentInChildren<VapireBite>());
-			UnityEngine.Object.Destroy(vampherehere.GetComponentInChildren<PlaySoundEffect>());
-			UnityEngine.Object.Destroy(vampherehere.GetComponentInChildren<DodgeMove>());
-			UnityEngine.Object.Destroy(vampherehere.GetComponentInChildren<ParticleSystem>());
-			UnityEngine.Object.Destroy(vampherehere.GetComponentInChildren<ParticleSystemRenderer>());
-			UnityEngine.Object.Destroy(vampherehere.GetComponentInChildren<GoToBodyPart>());
-			vampherehere.GetComponentInChildren<ChangeTargetingType>().targetFriendlyFor = 10.0f;
-			vampherehere.GetComponentInChildren<ChangeTargetingType>().stopAttacks = false;
-			vampherehere.GetComponentInChildren<ChangeTargetingType>().stopAttacksFor = 0.0f;
-			vampherehere.GetComponentInChildren<ChangeTargetingType>().teamDamage = 1.0f;
-			vampherehere.GetComponentInChildren<DamageOverTimeEffect>().damageCurve = (GLoader.GDic["effects"]["E_Necromancer_SoulSiphon_Damage"] as GameObject).GetComponentInChildren<DamageOverTimeEffect>().damageCurve;
-			vampherehere.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 30f;
-			vampherehere.GetComponentInChildren<DamageOverTimeEffect>().color = (GLoader.GDic["effects"]["E_Necromancer_SoulSiphon_Damage"] as GameObject).GetComponentInChildren<DamageOverTimeEffect>().color;
+			GameObject possessiveControl = MyPool.AddObject("PossesiveControl", GLoader.GDic["effects"]["8_E_Cupid"] as GameObject);
+			UnityEngine.Object.Destroy(possessiveControl.GetComponentInChildren<VapireBite>());
+			UnityEngine.Object.Destroy(possessiveControl.GetComponentInChildren<PlaySoundEffect>());
+			UnityEngine.Object.Destroy(possessiveControl.GetComponentInChildren<DodgeMove>());
+			UnityEngine.Object.Destroy(possessiveControl.GetComponentInChildren<ParticleSystem>());
+			UnityEngine.Object.Destroy(possessiveControl.GetComponentInChildren<ParticleSystemRenderer>());
+			UnityEngine.Object.Destroy(possessiveControl.GetComponentInChildren<GoToBodyPart>());
+			possessiveControl.GetComponentInChildren<ChangeTargetingType>().targetFriendlyFor = 10.0f;
+			possessiveControl.GetComponentInChildren<ChangeTargetingType>().stopAttacks = false;
+			possessiveControl.GetComponentInChildren<ChangeTargetingType>().stopAttacksFor = 0.0f;
+			possessiveControl.GetComponentInChildren<ChangeTargetingType>().teamDamage = 1.0f;
+			possessiveControl.GetComponentInChildren<DamageOverTimeEffect>().damageCurve = (GLoader.GDic["effects"]["E_Necromancer_SoulSiphon_Damage"] as GameObject).GetComponentInChildren<DamageOverTimeEffect>().damageCurve;
+			possessiveControl.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 30f;
+			possessiveControl.GetComponentInChildren<DamageOverTimeEffect>().color = (GLoader.GDic["effects"]["E_Necromancer_SoulSiphon_Damage"] as GameObject).GetComponentInChildren<DamageOverTimeEffect>().color;
 
 			comment = "=====================================";
 			comment = "=====================================";
@@ -158,10 +158,10 @@ namespace UMT
 			MyPool.AddObject("MagisSpin", GLoader.GDic["moves"]["SpinToWin_Mace"] as GameObject);
 			MyPool.AddObject("Boombanana", GLoader.GDic["explosions"]["E_ExplosionTreeGiant"] as GameObject);
 
-			GameObject magisstunboxhere = MyPool.AddObject("Magistrateeffect", GameObject.CreatePrimitive(PrimitiveType.Cube), false);
-			magisstunboxhere.AddComponent<ConfusionEffect101>().stunTime = 5.0f;
-			magisstunboxhere.GetComponentInChildren<ConfusionEffect101>().damage = 5;
-			magisstunboxhere.transform.localScale *= 0;
+			GameObject magistrateEffect = MyPool.AddObject("Magistrateeffect", GameObject.CreatePrimitive(PrimitiveType.Cube), false);
+			magistrateEffect.AddComponent<ConfusionEffect101>().stunTime = 5.0f;
+			magistrateEffect.GetComponentInChildren<ConfusionEffect101>().damage = 5;
+			magistrateEffect.transform.localScale *= 0;
 
 			comment = "=====================================";
 			comment = "=====================================";
@@ -950,15 +950,15 @@ namespace UMT
 			if (explosion == MyPool.GetObject("Deathweapmeleeexp2"))
 			{
 				UnityEngine.Object.DestroyImmediate(explosion.GetComponentInChildren<PlaySoundEffect>());
-				GameObject effecthererrrrrrr = MyPool.GetObject("Deatheffect");
-				effecthererrrrrrr.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 2.0f;
-				effecthererrrrrrr.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Soul"] as UnitBlueprint;
-				effecthererrrrrrr.GetComponentInChildren<UnitSpawner>().useRootWeapon = false;
-				effecthererrrrrrr.GetComponentInChildren<UnitSpawner>().useHealthOfRootForAmount = true;
-				effecthererrrrrrr.GetComponentInChildren<UnitSpawner>().useUnitTeam = true;
-				effecthererrrrrrr.GetComponentInChildren<UnitSpawner>().rangedUnitBlueprint = GTool.NamedObjects["Soul"] as UnitBlueprint;
-				effecthererrrrrrr.GetComponentInChildren<UnitSpawner>().poofEffect = GLoader.GDic["explosions"]["E_WitchPoof"] as GameObject;
-				effecthererrrrrrr.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100.0f;
+				GameObject deathEffect = MyPool.GetObject("Deatheffect");
+				deathEffect.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 2.0f;
+				deathEffect.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Soul"] as UnitBlueprint;
+				deathEffect.GetComponentInChildren<UnitSpawner>().useRootWeapon = false;
+				deathEffect.GetComponentInChildren<UnitSpawner>().useHealthOfRootForAmount = true;
+				deathEffect.GetComponentInChildren<UnitSpawner>().useUnitTeam = true;
+				deathEffect.GetComponentInChildren<UnitSpawner>().rangedUnitBlueprint = GTool.NamedObjects["Soul"] as UnitBlueprint;
+				deathEffect.GetComponentInChildren<UnitSpawner>().poofEffect = GLoader.GDic["explosions"]["E_WitchPoof"] as GameObject;
+				deathEffect.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100.0f;
 				explosion.transform.localScale *= 0;
 				explosion.AddComponent<PlaySoundEffect>().soundRef = (GLoader.GDic["explosions"]["E_ReaperDeath"] as GameObject).GetComponentInChildren<PlaySoundEffect>().soundRef;
 				explosion.GetComponentInChildren<PlaySoundEffect>().PlayOnAwake = true;
@@ -1024,10 +1024,10 @@ namespace UMT
 
 				unit.targetingPriorityMultiplier = 1f;
 
-				GameObject hereeyestoreplace = MyPool.AddObject("Noeyes", unit.GetComponentInChildren<EyeSpawner>().eyeObject);
-				hereeyestoreplace.GetComponentsInChildren<MeshRenderer>()[0].enabled = false;
-				hereeyestoreplace.GetComponentsInChildren<MeshRenderer>()[1].enabled = false;
-				unit.GetComponentInChildren<EyeSpawner>().eyeObject = hereeyestoreplace;
+				GameObject eyes = MyPool.AddObject("Noeyes", unit.GetComponentInChildren<EyeSpawner>().eyeObject);
+				eyes.GetComponentsInChildren<MeshRenderer>()[0].enabled = false;
+				eyes.GetComponentsInChildren<MeshRenderer>()[1].enabled = false;
+				unit.GetComponentInChildren<EyeSpawner>().eyeObject = eyes;
 				unit.GetComponent<Unit>().data.head.transform.localScale = Vector3.zero;
 
 				Material alphaTransparentMaterial = new(Shader.Find("Standard"));
@@ -1053,8 +1053,8 @@ namespace UMT
 				unit.gameObject.GetComponentInChildren<Unit>().data.canFall = false;
 				unit.targetingPriorityMultiplier = 1f;
 
-				GameObject eyereloadedmeow = MyPool.AddObject("MagistrateEyes", unit.GetComponentInChildren<EyeSpawner>().eyeObject);
-				unit.GetComponentInChildren<EyeSpawner>().eyeObject = eyereloadedmeow;
+				GameObject eyes = MyPool.AddObject("MagistrateEyes", unit.GetComponentInChildren<EyeSpawner>().eyeObject);
+				unit.GetComponentInChildren<EyeSpawner>().eyeObject = eyes;
 				Material alphaTransparentMaterial = new(Shader.Find("Standard"));
 				alphaTransparentMaterial.SetColor("_Color", new Color(0.1f, 0.1f, 0.1f, 0.7f));
 				alphaTransparentMaterial.SetFloat("_Mode", 3.0f);
@@ -1066,7 +1066,7 @@ namespace UMT
 				{
 					renderer.material = alphaTransparentMaterial;
 				}
-				eyereloadedmeow.GetComponentsInChildren<MeshRenderer>()[0].material = alphaTransparentMaterial;
+				eyes.GetComponentsInChildren<MeshRenderer>()[0].material = alphaTransparentMaterial;
 
 				unit.data.healthHandler.AddDieAction(()
 					=> unit.gameObject.AddComponent<RemoveAfterSeconds>().seconds = 2f);
@@ -1129,8 +1129,8 @@ namespace UMT
 				unit.gameObject.GetComponentInChildren<Unit>().data.canFall = false;
 				unit.targetingPriorityMultiplier = 1f;
 
-				GameObject eyestoreplace = MyPool.AddObject("NecroEyes", unit.GetComponentInChildren<EyeSpawner>().eyeObject);
-				unit.GetComponentInChildren<EyeSpawner>().eyeObject = eyestoreplace;
+				GameObject eyes = MyPool.AddObject("NecroEyes", unit.GetComponentInChildren<EyeSpawner>().eyeObject);
+				unit.GetComponentInChildren<EyeSpawner>().eyeObject = eyes;
 				Material alphaTransparentMaterial = new(Shader.Find("Standard"));
 				alphaTransparentMaterial.SetColor("_Color", new Color(0.1f, 0.1f, 0.1f, 0.9f));
 				alphaTransparentMaterial.SetFloat("_Mode", 3.0f);
@@ -1142,7 +1142,7 @@ namespace UMT
 				{
 					renderer.material = alphaTransparentMaterial;
 				}
-				eyestoreplace.GetComponentsInChildren<MeshRenderer>()[0].material = alphaTransparentMaterial;
+				eyes.GetComponentsInChildren<MeshRenderer>()[0].material = alphaTransparentMaterial;
 
 				unit.data.healthHandler.AddDieAction(()
 					=> unit.gameObject.AddComponent<RemoveAfterSeconds>().seconds = 2f);
@@ -1198,8 +1198,8 @@ namespace UMT
 				unit.gameObject.GetComponentInChildren<Unit>().data.canFall = false;
 				unit.targetingPriorityMultiplier = 1f;
 
-				GameObject eyehere = MyPool.AddObject("MagistrateEyes2", unit.GetComponentInChildren<EyeSpawner>().eyeObject);
-				unit.GetComponentInChildren<EyeSpawner>().eyeObject = eyehere;
+				GameObject eyes = MyPool.AddObject("MagistrateEyes2", unit.GetComponentInChildren<EyeSpawner>().eyeObject);
+				unit.GetComponentInChildren<EyeSpawner>().eyeObject = eyes;
 				Material alphaTransparentMaterial = new(Shader.Find("Standard"));
 				alphaTransparentMaterial.SetColor("_Color", new Color(5f, 0f, 0f, 0.7f));
 				alphaTransparentMaterial.SetFloat("_Mode", 3.0f);
@@ -1211,7 +1211,7 @@ namespace UMT
 				{
 					renderer.material = alphaTransparentMaterial;
 				}
-				eyehere.GetComponentsInChildren<MeshRenderer>()[0].material = alphaTransparentMaterial;
+				eyes.GetComponentsInChildren<MeshRenderer>()[0].material = alphaTransparentMaterial;
 
 				unit.data.healthHandler.AddDieAction(()
 					=> unit.gameObject.AddComponent<RemoveAfterSeconds>().seconds = 2f);
@@ -1275,10 +1275,10 @@ namespace UMT
 				unit.targetingPriorityMultiplier = 1f;
 
 
-				GameObject eyetoreplace = MyPool.AddObject("Deathtpeye", unit.GetComponentInChildren<EyeSpawner>().eyeObject);
-				eyetoreplace.GetComponentsInChildren<MeshRenderer>()[1].enabled = false;
-				eyetoreplace.GetComponentsInChildren<MeshRenderer>()[0].enabled = false;
-				unit.GetComponentInChildren<EyeSpawner>().eyeObject = eyetoreplace;
+				GameObject eyes = MyPool.AddObject("Deathtpeye", unit.GetComponentInChildren<EyeSpawner>().eyeObject);
+				eyes.GetComponentsInChildren<MeshRenderer>()[1].enabled = false;
+				eyes.GetComponentsInChildren<MeshRenderer>()[0].enabled = false;
+				unit.GetComponentInChildren<EyeSpawner>().eyeObject = eyes;
 				unit.GetComponent<Unit>().data.head.transform.localScale = Vector3.zero;
 				unit.GetComponent<Unit>().data.mainRig.transform.localScale = Vector3.zero;
 				unit.GetComponent<Unit>().data.footRight.transform.localScale = Vector3.zero;
@@ -1304,11 +1304,11 @@ namespace UMT
 				unit.gameObject.GetComponentInChildren<Unit>().data.canFall = false;
 				unit.targetingPriorityMultiplier = 1f;
 
-				GameObject eyesussy = MyPool.AddObject("Skulleye", unit.GetComponentInChildren<EyeSpawner>().eyeObject);
-				eyesussy.GetComponentsInChildren<MeshRenderer>()[1].enabled = false;
-				eyesussy.GetComponentsInChildren<MeshRenderer>()[0].enabled = false;
+				GameObject eyes = MyPool.AddObject("Skulleye", unit.GetComponentInChildren<EyeSpawner>().eyeObject);
+				eyes.GetComponentsInChildren<MeshRenderer>()[1].enabled = false;
+				eyes.GetComponentsInChildren<MeshRenderer>()[0].enabled = false;
 				unit.gameObject.AddComponent<KillAfterSeconds>().seconds = 10f;
-				unit.GetComponentInChildren<EyeSpawner>().eyeObject = eyesussy;
+				unit.GetComponentInChildren<EyeSpawner>().eyeObject = eyes;
 				unit.GetComponent<Unit>().data.head.transform.localScale = Vector3.zero;
 				unit.GetComponent<Unit>().data.mainRig.transform.localScale = Vector3.zero;
 				unit.GetComponent<Unit>().data.footRight.transform.localScale = Vector3.zero;
@@ -1337,16 +1337,16 @@ namespace UMT
 				melee.maxRange = 500f;
 				weapon.GetComponentInChildren<CollisionWeapon>().damage = 1000;
 
-				GameObject skulldeathhere = MyPool.GetObject("Deathjudgeeffect");
+				GameObject judgeEffect = MyPool.GetObject("Deathjudgeeffect");
 
-				skulldeathhere.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 5.0f;
-				skulldeathhere.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Soul"] as UnitBlueprint;
-				skulldeathhere.GetComponentInChildren<UnitSpawner>().useRootWeapon = false;
-				skulldeathhere.GetComponentInChildren<UnitSpawner>().useHealthOfRootForAmount = true;
-				skulldeathhere.GetComponentInChildren<UnitSpawner>().useUnitTeam = true;
-				skulldeathhere.GetComponentInChildren<UnitSpawner>().rangedUnitBlueprint = GTool.NamedObjects["Soul"] as UnitBlueprint;
-				skulldeathhere.GetComponentInChildren<UnitSpawner>().poofEffect = GLoader.GDic["explosions"]["E_WitchPoof"] as GameObject;
-				skulldeathhere.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100.0f;
+				judgeEffect.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 5.0f;
+				judgeEffect.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Soul"] as UnitBlueprint;
+				judgeEffect.GetComponentInChildren<UnitSpawner>().useRootWeapon = false;
+				judgeEffect.GetComponentInChildren<UnitSpawner>().useHealthOfRootForAmount = true;
+				judgeEffect.GetComponentInChildren<UnitSpawner>().useUnitTeam = true;
+				judgeEffect.GetComponentInChildren<UnitSpawner>().rangedUnitBlueprint = GTool.NamedObjects["Soul"] as UnitBlueprint;
+				judgeEffect.GetComponentInChildren<UnitSpawner>().poofEffect = GLoader.GDic["explosions"]["E_WitchPoof"] as GameObject;
+				judgeEffect.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100.0f;
 				weapon.GetComponentInChildren<Explosion>().damage = 1000;
 				weapon.GetComponentInChildren<AddObjectEffect>().EffectPrefab = MyPool.GetObject("Deathjudgeeffect").GetComponentInChildren<UnitEffectBase>();
 			}
@@ -1510,9 +1510,9 @@ namespace UMT
 
 			if (weapon == MyPool.GetObject("Magisweap1.5"))
 			{
-				GameObject thegrabberthingy = MyPool.GetObject("Magisweap1.5projeffect");
-				thegrabberthingy.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Ghost"] as UnitBlueprint;
-				thegrabberthingy.GetComponentInChildren<UnitSpawner>().useRootWeapon = false;
+				GameObject projectileEffect = MyPool.GetObject("Magisweap1.5projeffect");
+				projectileEffect.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Ghost"] as UnitBlueprint;
+				projectileEffect.GetComponentInChildren<UnitSpawner>().useRootWeapon = false;
 				range.internalCooldown = 10f;
 				range.numberOfObjects = 2;
 				range.maxRange = 30f;
@@ -1544,10 +1544,10 @@ namespace UMT
 				stickings.time = 10f;
 				stickings.walkBackwardsWhenStuck = false;
 				stickings.enabled = true;
-				StickPosition cenetering = weapon.AddComponent<StickPosition>();
-				cenetering.enabled = true;
-				cenetering.lockRotation = true;
-				cenetering.radius = 20;
+				StickPosition centering = weapon.AddComponent<StickPosition>();
+				centering.enabled = true;
+				centering.lockRotation = true;
+				centering.radius = 20;
 			}
 
 			if (weapon == MyPool.GetObject("Magisweap2"))
@@ -1600,10 +1600,10 @@ namespace UMT
 				stickings.time = 10f;
 				stickings.walkBackwardsWhenStuck = false;
 				stickings.enabled = true;
-				StickPosition cenetering = weapon.AddComponent<StickPosition>();
-				cenetering.enabled = true;
-				cenetering.lockRotation = true;
-				cenetering.radius = 20;
+				StickPosition centering = weapon.AddComponent<StickPosition>();
+				centering.enabled = true;
+				centering.lockRotation = true;
+				centering.radius = 20;
 			}
 		}
 
@@ -1622,14 +1622,14 @@ namespace UMT
 
 			if (move == MyPool.GetObject("Immortalitymove"))
 			{
-				GameObject aabbccdd = MyPool.GetObject("Immortalityeffect");
-				aabbccdd.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 0.015f;
-				aabbccdd.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100f;
-				GameObject aacc = MyPool.GetObject("Importalityeffectproj");
-				aacc.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Deathteleport2"] as UnitBlueprint;
-				aacc.GetComponentInChildren<UnitSpawner>().destroyroot = false;
-				UnityEngine.Object.Destroy(aabbccdd.GetComponentInChildren<UnitSpawner>());
-				aabbccdd.GetComponentInChildren<SpawnObject>().objectToSpawn = MyPool.GetObject("Importalityeffectproj");
+				GameObject effect = MyPool.GetObject("Immortalityeffect");
+				effect.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 0.015f;
+				effect.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100f;
+				GameObject projectile = MyPool.GetObject("Importalityeffectproj");
+				projectile.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Deathteleport2"] as UnitBlueprint;
+				projectile.GetComponentInChildren<UnitSpawner>().destroyroot = false;
+				UnityEngine.Object.Destroy(effect.GetComponentInChildren<UnitSpawner>());
+				effect.GetComponentInChildren<SpawnObject>().objectToSpawn = MyPool.GetObject("Importalityeffectproj");
 				move.GetComponentInChildren<AddEffectToSelf>().EffectPrefab = MyPool.GetObject("Immortalityeffect").GetComponentInChildren<UnitEffectBase>();
 				move.GetComponentInChildren<ConditionalEvent>().events[0].conditions[2].value = 300;
 				move.GetComponentInChildren<ConditionalEvent>().events[0].conditions[2].valueType = EventCondition.ValueType.Number;
@@ -1686,15 +1686,15 @@ namespace UMT
 
 			if (move == MyPool.GetObject("Miniturnexp"))
             {
-				GameObject skeletonturningupppp = MyPool.GetObject("Miniturneffect");
-				skeletonturningupppp.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 0.0125f;
-				skeletonturningupppp.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100f;
-				skeletonturningupppp.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Soul"] as UnitBlueprint;
-				skeletonturningupppp.GetComponentInChildren<UnitSpawner>().useRootWeapon = false;
-				skeletonturningupppp.GetComponentInChildren<UnitSpawner>().useHealthOfRootForAmount = true;
-				skeletonturningupppp.GetComponentInChildren<UnitSpawner>().useUnitTeam = true;
-				skeletonturningupppp.GetComponentInChildren<UnitSpawner>().rangedUnitBlueprint = GTool.NamedObjects["Soul"] as UnitBlueprint;
-				skeletonturningupppp.GetComponentInChildren<SpawnObject>().objectToSpawn = GLoader.GDic["explosions"]["E_WitchPoof"] as GameObject;
+				GameObject effect = MyPool.GetObject("Miniturneffect");
+				effect.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 0.0125f;
+				effect.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100f;
+				effect.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Soul"] as UnitBlueprint;
+				effect.GetComponentInChildren<UnitSpawner>().useRootWeapon = false;
+				effect.GetComponentInChildren<UnitSpawner>().useHealthOfRootForAmount = true;
+				effect.GetComponentInChildren<UnitSpawner>().useUnitTeam = true;
+				effect.GetComponentInChildren<UnitSpawner>().rangedUnitBlueprint = GTool.NamedObjects["Soul"] as UnitBlueprint;
+				effect.GetComponentInChildren<SpawnObject>().objectToSpawn = GLoader.GDic["explosions"]["E_WitchPoof"] as GameObject;
 				move.GetComponentInChildren<Explosion>().onlyTeamMates = false;
 				move.GetComponentInChildren<Explosion>().onlyRoot = false;
 				move.GetComponentInChildren<Explosion>().radius = 200;
@@ -1714,11 +1714,11 @@ namespace UMT
 
 			if (move == MyPool.GetObject("Minideathharm"))
 			{
-				GameObject skeletonturningupppp = MyPool.GetObject("Minideathharm2");
-				skeletonturningupppp.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 1.55f;
-				skeletonturningupppp.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100f;
-				UnityEngine.Object.Destroy(skeletonturningupppp.GetComponentInChildren<UnitSpawner>());
-				skeletonturningupppp.GetComponentInChildren<SpawnObject>().objectToSpawn = GLoader.GDic["explosions"]["E_WitchPoof"] as GameObject;
+				GameObject effect = MyPool.GetObject("Minideathharm2");
+				effect.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 1.55f;
+				effect.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100f;
+				UnityEngine.Object.Destroy(effect.GetComponentInChildren<UnitSpawner>());
+				effect.GetComponentInChildren<SpawnObject>().objectToSpawn = GLoader.GDic["explosions"]["E_WitchPoof"] as GameObject;
 				move.GetComponentInChildren<AddEffectToSelf>().EffectPrefab = MyPool.GetObject("Minideathharm2").GetComponentInChildren<UnitEffectBase>();
 				move.GetComponentInChildren<ConditionalEvent>().events[0].conditions[2].value = 300;
 				move.GetComponentInChildren<ConditionalEvent>().events[0].conditions[2].valueType = EventCondition.ValueType.Number;
@@ -1730,11 +1730,11 @@ namespace UMT
 
 			if(move == MyPool.GetObject("Soulparticles"))
             {
-				GameObject skeletonturningupppp = MyPool.GetObject("Soulparticles2");
-				skeletonturningupppp.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 0.15f;
-				skeletonturningupppp.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100f;
-				UnityEngine.Object.Destroy(skeletonturningupppp.GetComponentInChildren<UnitSpawner>());
-				skeletonturningupppp.GetComponentInChildren<SpawnObject>().objectToSpawn = GLoader.GDic["explosions"]["E_WitchPoof"] as GameObject;
+				GameObject effect = MyPool.GetObject("Soulparticles2");
+				effect.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 0.15f;
+				effect.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100f;
+				UnityEngine.Object.Destroy(effect.GetComponentInChildren<UnitSpawner>());
+				effect.GetComponentInChildren<SpawnObject>().objectToSpawn = GLoader.GDic["explosions"]["E_WitchPoof"] as GameObject;
 				move.GetComponentInChildren<AddEffectToSelf>().EffectPrefab = MyPool.GetObject("Soulparticles2").GetComponentInChildren<UnitEffectBase>();
 				move.GetComponentInChildren<ConditionalEvent>().events[0].conditions[2].value = 300;
 				move.GetComponentInChildren<ConditionalEvent>().events[0].conditions[2].valueType = EventCondition.ValueType.Number;
@@ -1746,14 +1746,14 @@ namespace UMT
 
 			if (move == MyPool.GetObject("Skeletonressurect"))
 			{
-				GameObject skeletonturningupppp = MyPool.GetObject("Undyingeffect");
-				skeletonturningupppp.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 0.5f;
-				skeletonturningupppp.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100f;
-				GameObject undysussyskelaton = MyPool.GetObject("Undyingexp");
-				undysussyskelaton.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Undying Skeleton2"] as UnitBlueprint;
-				undysussyskelaton.GetComponentInChildren<UnitSpawner>().destroyroot = false;
-				UnityEngine.Object.Destroy(skeletonturningupppp.GetComponentInChildren<UnitSpawner>());
-				skeletonturningupppp.GetComponentInChildren<SpawnObject>().objectToSpawn = MyPool.GetObject("Undyingexp");
+				GameObject effect = MyPool.GetObject("Undyingeffect");
+				effect.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 0.5f;
+				effect.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100f;
+				GameObject projectile = MyPool.GetObject("Undyingexp");
+				projectile.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Undying Skeleton2"] as UnitBlueprint;
+				projectile.GetComponentInChildren<UnitSpawner>().destroyroot = false;
+				UnityEngine.Object.Destroy(effect.GetComponentInChildren<UnitSpawner>());
+				effect.GetComponentInChildren<SpawnObject>().objectToSpawn = MyPool.GetObject("Undyingexp");
 				move.GetComponentInChildren<AddEffectToSelf>().EffectPrefab = MyPool.GetObject("Undyingeffect").GetComponentInChildren<UnitEffectBase>();
 				move.GetComponentInChildren<ConditionalEvent>().events[0].conditions[2].value = 300;
 				move.GetComponentInChildren<ConditionalEvent>().events[0].conditions[2].valueType = EventCondition.ValueType.Number;
@@ -1765,14 +1765,14 @@ namespace UMT
 
 			if (move == MyPool.GetObject("Skeletonressurect2"))
 			{
-				GameObject skeletonturningupppp = MyPool.GetObject("Undyingeffect2");
-				skeletonturningupppp.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 0.25f;
-				skeletonturningupppp.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100f;
-				GameObject undysussyskelaton = MyPool.GetObject("Undyingexp2");
-				undysussyskelaton.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Undying Skeleton3"] as UnitBlueprint;
-				undysussyskelaton.GetComponentInChildren<UnitSpawner>().destroyroot = false;
-				UnityEngine.Object.Destroy(skeletonturningupppp.GetComponentInChildren<UnitSpawner>());
-				skeletonturningupppp.GetComponentInChildren<SpawnObject>().objectToSpawn = MyPool.GetObject("Undyingexp2");
+				GameObject effect = MyPool.GetObject("Undyingeffect2");
+				effect.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 0.25f;
+				effect.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100f;
+				GameObject projectile = MyPool.GetObject("Undyingexp2");
+				projectile.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Undying Skeleton3"] as UnitBlueprint;
+				projectile.GetComponentInChildren<UnitSpawner>().destroyroot = false;
+				UnityEngine.Object.Destroy(effect.GetComponentInChildren<UnitSpawner>());
+				effect.GetComponentInChildren<SpawnObject>().objectToSpawn = MyPool.GetObject("Undyingexp2");
 				move.GetComponentInChildren<AddEffectToSelf>().EffectPrefab = MyPool.GetObject("Undyingeffect2").GetComponentInChildren<UnitEffectBase>();
 				move.GetComponentInChildren<ConditionalEvent>().events[0].conditions[2].value = 300;
 				move.GetComponentInChildren<ConditionalEvent>().events[0].conditions[2].valueType = EventCondition.ValueType.Number;
@@ -1784,14 +1784,14 @@ namespace UMT
 
 			if (move == MyPool.GetObject("Skeletonressurect3"))
 			{
-				GameObject skeletonturningupppp = MyPool.GetObject("Undyingeffect3");
-				skeletonturningupppp.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 0.125f;
-				skeletonturningupppp.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100f;
-				GameObject undysussyskelaton = MyPool.GetObject("Undyingexp3");
-				undysussyskelaton.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Undying Skeleton4"] as UnitBlueprint;
-				undysussyskelaton.GetComponentInChildren<UnitSpawner>().destroyroot = false;
-				UnityEngine.Object.Destroy(skeletonturningupppp.GetComponentInChildren<UnitSpawner>());
-				skeletonturningupppp.GetComponentInChildren<SpawnObject>().objectToSpawn = MyPool.GetObject("Undyingexp3");
+				GameObject effect = MyPool.GetObject("Undyingeffect3");
+				effect.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 0.125f;
+				effect.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100f;
+				GameObject projectile = MyPool.GetObject("Undyingexp3");
+				projectile.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Undying Skeleton4"] as UnitBlueprint;
+				projectile.GetComponentInChildren<UnitSpawner>().destroyroot = false;
+				UnityEngine.Object.Destroy(effect.GetComponentInChildren<UnitSpawner>());
+				effect.GetComponentInChildren<SpawnObject>().objectToSpawn = MyPool.GetObject("Undyingexp3");
 				move.GetComponentInChildren<AddEffectToSelf>().EffectPrefab = MyPool.GetObject("Undyingeffect3").GetComponentInChildren<UnitEffectBase>();
 				move.GetComponentInChildren<ConditionalEvent>().events[0].conditions[2].value = 300;
 				move.GetComponentInChildren<ConditionalEvent>().events[0].conditions[2].valueType = EventCondition.ValueType.Number;
@@ -1803,14 +1803,14 @@ namespace UMT
 
 			if (move == MyPool.GetObject("Skeletonressurect4"))
 			{
-				GameObject skeletonturningupppp = MyPool.GetObject("Undyingeffect4");
-				skeletonturningupppp.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 0.125f;
-				skeletonturningupppp.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100f;
-				GameObject undysussyskelaton = MyPool.GetObject("Undyingexp4");
-				undysussyskelaton.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Undying Skeleton5"] as UnitBlueprint;
-				undysussyskelaton.GetComponentInChildren<UnitSpawner>().destroyroot = false;
-				UnityEngine.Object.Destroy(skeletonturningupppp.GetComponentInChildren<UnitSpawner>());
-				skeletonturningupppp.GetComponentInChildren<SpawnObject>().objectToSpawn = MyPool.GetObject("Undyingexp4");
+				GameObject effect = MyPool.GetObject("Undyingeffect4");
+				effect.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 0.125f;
+				effect.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100f;
+				GameObject projectile = MyPool.GetObject("Undyingexp4");
+				projectile.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Undying Skeleton5"] as UnitBlueprint;
+				projectile.GetComponentInChildren<UnitSpawner>().destroyroot = false;
+				UnityEngine.Object.Destroy(effect.GetComponentInChildren<UnitSpawner>());
+				effect.GetComponentInChildren<SpawnObject>().objectToSpawn = MyPool.GetObject("Undyingexp4");
 				move.GetComponentInChildren<AddEffectToSelf>().EffectPrefab = MyPool.GetObject("Undyingeffect4").GetComponentInChildren<UnitEffectBase>();
 				move.GetComponentInChildren<ConditionalEvent>().events[0].conditions[2].value = 300;
 				move.GetComponentInChildren<ConditionalEvent>().events[0].conditions[2].valueType = EventCondition.ValueType.Number;
@@ -1822,14 +1822,14 @@ namespace UMT
 
 			if (move == MyPool.GetObject("Skeletonressurect5"))
             {
-				GameObject skeletonturningupppp = MyPool.GetObject("Undyingeffect5");
-				skeletonturningupppp.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 0.125f;
-				skeletonturningupppp.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100f;
-				GameObject undysussyskelaton = MyPool.GetObject("Undyingexp5");
-				undysussyskelaton.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Ghost"] as UnitBlueprint;
-				undysussyskelaton.GetComponentInChildren<UnitSpawner>().destroyroot = false;
-				UnityEngine.Object.Destroy(skeletonturningupppp.GetComponentInChildren<UnitSpawner>());
-				skeletonturningupppp.GetComponentInChildren<SpawnObject>().objectToSpawn = MyPool.GetObject("Undyingexp5");
+				GameObject effect = MyPool.GetObject("Undyingeffect5");
+				effect.GetComponentInChildren<DamageOverTimeEffect>().damageMultiplier = 0.125f;
+				effect.GetComponentInChildren<DamageOverTimeEffect>().effectDuration = 100f;
+				GameObject projectile = MyPool.GetObject("Undyingexp5");
+				projectile.GetComponentInChildren<UnitSpawner>().unitBlueprint = GTool.NamedObjects["Ghost"] as UnitBlueprint;
+				projectile.GetComponentInChildren<UnitSpawner>().destroyroot = false;
+				UnityEngine.Object.Destroy(effect.GetComponentInChildren<UnitSpawner>());
+				effect.GetComponentInChildren<SpawnObject>().objectToSpawn = MyPool.GetObject("Undyingexp5");
 				move.GetComponentInChildren<AddEffectToSelf>().EffectPrefab = MyPool.GetObject("Undyingeffect5").GetComponentInChildren<UnitEffectBase>();
 				move.GetComponentInChildren<ConditionalEvent>().events[0].conditions[2].value = 300;
 				move.GetComponentInChildren<ConditionalEvent>().events[0].conditions[2].valueType = EventCondition.ValueType.Number;
@@ -1909,13 +1909,13 @@ namespace UMT
 			{
 				move.transform.localScale *= 0.35f;
 
-				Material skullMaterial = new(Shader.Find("Standard"));
-				skullMaterial.SetColor("_Color", new Color(0.996f, 0f, 0f, 0.8f));
-				skullMaterial.SetFloat("_Mode", 3.0f);
-				skullMaterial.SetInt("_SrcBlend", 5);
-				skullMaterial.SetInt("_DstBlend", 10);
-				skullMaterial.EnableKeyword("_ALPHABLEND_ON");
-				skullMaterial.renderQueue = 3000;
+				Material wingMaterial = new(Shader.Find("Standard"));
+				wingMaterial.SetColor("_Color", new Color(0.996f, 0f, 0f, 0.8f));
+				wingMaterial.SetFloat("_Mode", 3.0f);
+				wingMaterial.SetInt("_SrcBlend", 5);
+				wingMaterial.SetInt("_DstBlend", 10);
+				wingMaterial.EnableKeyword("_ALPHABLEND_ON");
+				wingMaterial.renderQueue = 3000;
 
 				move.GetComponentInChildren<ReaperWings>().enabled = false;
 				LineRenderer[] lines = move.GetComponentsInChildren<LineRenderer>();
@@ -1923,7 +1923,7 @@ namespace UMT
 				{
 					lines[i].startWidth = 0.05f;
 					lines[i].endWidth = 0.05f;
-					lines[i].material = skullMaterial;
+					lines[i].material = wingMaterial;
 				}
 			}
 
@@ -1931,13 +1931,13 @@ namespace UMT
 			{
 				move.transform.localScale *= 0.5f;
 
-				Material skullMaterial = new(Shader.Find("Standard"));
-				skullMaterial.SetColor("_Color", new Color(0.1f, 0.1f, 0.1f, 0.8f));
-				skullMaterial.SetFloat("_Mode", 3.0f);
-				skullMaterial.SetInt("_SrcBlend", 5);
-				skullMaterial.SetInt("_DstBlend", 10);
-				skullMaterial.EnableKeyword("_ALPHABLEND_ON");
-				skullMaterial.renderQueue = 3000;
+				Material wingMaterial = new(Shader.Find("Standard"));
+				wingMaterial.SetColor("_Color", new Color(0.1f, 0.1f, 0.1f, 0.8f));
+				wingMaterial.SetFloat("_Mode", 3.0f);
+				wingMaterial.SetInt("_SrcBlend", 5);
+				wingMaterial.SetInt("_DstBlend", 10);
+				wingMaterial.EnableKeyword("_ALPHABLEND_ON");
+				wingMaterial.renderQueue = 3000;
 
 				move.GetComponentInChildren<ReaperWings>().enabled = false;
 				LineRenderer[] lines = move.GetComponentsInChildren<LineRenderer>();
@@ -1945,7 +1945,7 @@ namespace UMT
 				{
 					lines[i].startWidth = 0.1f;
 					lines[i].endWidth = 0.1f;
-					lines[i].material = skullMaterial;
+					lines[i].material = wingMaterial;
 				}
 			}
 		}
