@@ -6,16 +6,11 @@ using HarmonyLib;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using System.Reflection;
-using Pathfinding;
-using Landfall.Modding;
 using Landfall.TABS;
 using Landfall.TABS.Workshop;
 using Landfall.TABS.AI.Components;
 using Landfall.TABS.AI.Components.Modifiers;
 using SLMAStandalone;
-using Steamworks;
-using static ScreenSpot;
-using ABI;
 
 public class GTool
 {

@@ -1,7 +1,5 @@
 using UnityEngine;
-using ABI;
 using UnityEngine.Events;
-using Landfall.TABS.GameEntities;
 public class GhostProjPass : ProjectileSurfaceEffect
 {
     public ParticleSystem part;

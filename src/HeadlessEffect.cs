@@ -1,5 +1,4 @@
 using UnityEngine;
-using ABI;
 using Landfall.TABS;
 public class HeadlessEffect : UnitEffectBase
 {

@@ -6,10 +6,7 @@ using System.IO;
 using UnityEngine;
 using System.Reflection.Emit;
 using System.Reflection;
-using Landfall.TABS.DevKit;
-using UnityEngine.Windows;
 using static SLMAStandalone.UPool;
-using UnityEngine.AI;
 
 namespace UMT
 {

@@ -277,36 +277,3 @@ public class RaycastTrail : MonoBehaviour
 {
     public int ignoredFrames;
 }
-
-// Namespaces that the mod imports and uses nothing from: one type each.
-public class ScreenSpot { }
-
-namespace ABI
-{
-    public class AbilityInfo { }
-}
-
-namespace Landfall.TABS.GameEntities
-{
-    public class GameEntity { }
-}
-
-namespace Landfall.TABS.DevKit
-{
-    public class DevKitInfo { }
-}
-
-namespace Landfall.Modding
-{
-    public class ModInfo { }
-}
-
-namespace Steamworks
-{
-    public static class SteamAPI { }
-}
-
-namespace Pathfinding
-{
-    public class Seeker { }
-}

@@ -166,15 +166,3 @@ namespace UnityEngine.Events
     [Serializable]
     public class UnityEvent { }
 }
-
-namespace UnityEngine.AI
-{
-    // The mod imports this namespace and uses nothing from it.
-    public class NavMeshAgent : Behaviour { }
-}
-
-namespace UnityEngine.Windows
-{
-    // The mod imports this namespace and uses nothing from it.
-    public static class WebCam { }
-}
